@@ -44,7 +44,7 @@ public class mission2 : MonoBehaviour {
 		PlayerPrefs.SetInt ("showpoints", 0);
 		gameControls.SetActive (true);
 		gameplay.SetActive (true);
-		PlayerPrefs.SetInt ("zombie",0);
+		PlayerPrefs.SetInt ("zombie2",0);
 		PlayerPrefs.SetInt ("paper",0);
 		PlayerPrefs.SetInt ("hide" , 0);
 		PlayerPrefs.SetInt ("points" , 0);
