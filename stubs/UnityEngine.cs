@@ -82,7 +82,6 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	public class Transform : Component {
@@ -307,7 +306,6 @@ namespace UnityEngine {
 	}
 
 	public struct Rect {
-		public float x, y, width, height;
 	}
 
 	public class GUIStyle {
