@@ -227,6 +227,7 @@ public class mission2 : MonoBehaviour {
 	public void restartt()
 	{
 		PlayerPrefs.SetInt ("showpoints", 0);
+		Time.timeScale = 1f;
 		gameControls.SetActive (true);
 		gameplay.SetActive (true);
 		// Reloading the current scene reruns Start, which resets the run flags and points.

@@ -216,6 +216,7 @@ void Spawn()
 	public void restartt()
 	{
 		PlayerPrefs.SetInt ("showpoints", 0);
+		Time.timeScale = 1f;
 		gameControls.SetActive (true);
 		gameplay.SetActive (true);
 		// Reloading reruns Start, which clears the run flags.

@@ -210,6 +210,7 @@ public class mission4 : MonoBehaviour {
 	public void restart()
 	{
 		PlayerPrefs.SetInt ("showpoints", 0);
+		Time.timeScale = 1f;
 		gameControls.SetActive (true);
 		gameplay.SetActive (true);
 		// The reload reruns Start, which resets the run flags and points.

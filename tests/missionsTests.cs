@@ -100,9 +100,12 @@ public class missionsTests : Play {
 		foreach (var (button, scene) in new[] { ("home", "splash"), ("nextt", "mymainmenu"), (restart, level) }) {
 			Level (level, 1);
 			Host.Command ("pref points 5");
+			Host.Command ("click paused");
 			Host.Command ("click " + button);
 			Assert.Equal (scene, Application.loadedLevelName);
 		}
 		Assert.Equal (20, PlayerPrefs.GetInt ("totalpoints"));
+		Host.Run (1);
+		Assert.Equal ("119", Get<Text> ("text").text);
 	}
 }
