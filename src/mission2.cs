@@ -120,7 +120,7 @@ public class mission2 : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape) && winpanel.activeSelf == false && FPSPlayer.instance.losepanel.activeSelf == false) {
 			paused ();
 		}
 		// hitPoints / 80 maps health onto the slider; if hitPoints is an int this is integer

@@ -122,7 +122,7 @@ void Spawn()
 
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape) && winpanel.activeSelf == false && FPSPlayer.instance.losepanel.activeSelf == false) {
 			paused ();
 		}
 

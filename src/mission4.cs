@@ -109,7 +109,7 @@ public class mission4 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape) && winpanel.activeSelf == false && FPSPlayer.instance.losepanel.activeSelf == false) {
 			paused ();
 		}
 		// Health shown as hitPoints / 80; integer hitPoints would truncate.
