@@ -84,13 +84,13 @@ public class mission4 : MonoBehaviour {
 
 		}
 		// The max bound of the int overload is exclusive; spawnPoints must not be empty.
-		int spawnPointIndex = UnityEngine.Random.Range(0 , spawnPoints.Length);
+		int spawnPointIndex = Random.Range(0 , spawnPoints.Length);
 		Instantiate(enemy ,spawnPoints[spawnPointIndex].position , spawnPoints[spawnPointIndex].rotation);
 	}
 
 	void Spawn1()
 	{
-		int spawnPointIndex = UnityEngine.Random.Range(0 , spawnPoints.Length);
+		int spawnPointIndex = Random.Range(0 , spawnPoints.Length);
 		Instantiate(healthpack ,spawnPoints[spawnPointIndex].position , spawnPoints[spawnPointIndex].rotation);
 	}
 
